@@ -9,7 +9,6 @@ namespace CefSharp
 {
     public enum CefErrorCode
     {
-        None = 0,
         Aborted = -3
     }
 

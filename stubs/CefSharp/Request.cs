@@ -8,13 +8,11 @@ namespace CefSharp
 {
     public enum CefReturnValue
     {
-        Cancel,
         Continue
     }
 
     public enum PostDataElementType
     {
-        Empty,
         Bytes,
         File
     }
@@ -63,7 +61,7 @@ namespace CefSharp
             return null;
         }
 
-        public static string GetBody(this IPostDataElement element, string charSet = null)
+        public static string GetBody(this IPostDataElement element, string charSet)
         {
             var encoding = charSet == null ? Encoding.UTF8 : Encoding.GetEncoding(charSet);
             return encoding.GetString(element.Bytes);
