@@ -1,4 +1,4 @@
-// Stand-in for CefSharp's engine start-up: it keeps the settings and starts no Chromium.
+// Stand-in for CefSharp's engine start-up: Initialize takes the settings and starts no Chromium.
 namespace CefSharp
 {
     public interface IBrowserProcessHandler
