@@ -51,6 +51,14 @@ namespace WebBrowser
 
         private void InitBrowser(string url, Brush background)
         {
+            StopMonitor();
+            if (_control != null)
+            {
+                _control.LoadError -= _control_LoadError;
+                _control.FrameLoadStart -= _control_FrameLoadStart;
+                _control.FrameLoadEnd -= _control_FrameLoadEnd;
+                _control.Dispose();
+            }
             _control = CreateWebBrowser();
             _control.Background = background;
             _control.Address = url;
@@ -68,20 +76,20 @@ namespace WebBrowser
         {
             if (_NeedMonitor)
             {
-                StopMonitor();
+                _ParentBorder.Dispatcher.BeginInvoke(new Action(StopMonitor));
             }
         }
 
         private void _control_FrameLoadEnd(object sender, FrameLoadEndEventArgs e)
         {
-            StopMonitor();
+            _ParentBorder.Dispatcher.BeginInvoke(new Action(StopMonitor));
         }
 
         private void _control_FrameLoadStart(object sender, FrameLoadStartEventArgs e)
         {
             if (_URL.Equals(e.Url))
             {
-                StartMonitor();
+                _ParentBorder.Dispatcher.BeginInvoke(new Action(StartMonitor));
             }
         }
 
