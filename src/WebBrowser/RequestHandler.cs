@@ -5,18 +5,18 @@ namespace WebBrowser
 {
     public class RequestHandler : DefaultRequestHandler
     {
-        private System.Action<string> _RecevieDataAction;
+        private System.Action<string> _ReceiveDataAction;
 
         public RequestHandler(System.Action<string> responseAction)
         {
-            _RecevieDataAction = responseAction;
+            _ReceiveDataAction = responseAction;
         }
 
         public override CefReturnValue OnBeforeResourceLoad(IWebBrowser browserControl, IBrowser browser, IFrame frame, IRequest request, IRequestCallback callback)
         {
             if (request.Method == "POST")
             {
-                if (_RecevieDataAction != null)
+                if (_ReceiveDataAction != null)
                 {
                     using (var postData = request.PostData)
                     {
@@ -29,7 +29,7 @@ namespace WebBrowser
                                 if (element.Type == PostDataElementType.Bytes)
                                 {
                                     var body = element.GetBody(charSet);
-                                    _RecevieDataAction.Invoke(body);
+                                    _ReceiveDataAction.Invoke(body);
                                 }
                             }
                         }
