@@ -24,7 +24,7 @@ namespace WebBrowser
             CefSharpSettings.Proxy = null;
             CefSharpSettings.WcfEnabled = false;
             var setting = new CefSharp.Wpf.CefSettings();
-            setting.BackgroundColor = uint.MaxValue - 16777215;
+            setting.BackgroundColor = 0xFF000000;
             CefSharp.Cef.Initialize(setting, false, (IBrowserProcessHandler)null);
         }
 
@@ -106,8 +106,7 @@ namespace WebBrowser
 
         private void ShowError()
         {
-            var BaseDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            var errorFile = Path.Combine(BaseDirectory, "error.html");
+            var errorFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "error.html");
             if (File.Exists(errorFile))
             {
                 if (_control != null)
@@ -162,7 +161,7 @@ namespace WebBrowser
         {
             if (parameter != null)
             {
-                var background = Brushes.Black as Brush;
+                Brush background = Brushes.Black;
                 var url = string.Empty;
                 var tuple = parameter as Tuple<object, object>;
                 if (tuple != null)
